@@ -6,7 +6,6 @@ using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input.Touch;
 using Microsoft.Xna.Framework.Input;
 using EasyStorage;
-using Microsoft.Xna.Framework.GamerServices;
 
 namespace Math_Leet
 {
