@@ -172,7 +172,9 @@ namespace Math_Leet
                         // A skip deals a fresh board and colour without touching the score or
                         // clock.
                         NewBoard();
+                        NewCheckMath();
                         nextColor();
+                        skips++;
                         pause = false;
                     }
                     else if (bs_resume.Intersects(Input.fingerSphere) || GamePad.GetState(PlayerIndex.One).Buttons.Back == ButtonState.Pressed)
@@ -276,7 +278,7 @@ namespace Math_Leet
 
             // A tapped ball becomes the selection for its column, and tapping the selected one
             // again clears it.
-            if (Input.gesture.GestureType == GestureType.Tap && !pause)
+            if (Input.gesture.GestureType == GestureType.Tap && !(pause || end))
             {
                 for (int x = 0; x < a1.Count; x++)
                 {

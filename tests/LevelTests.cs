@@ -79,6 +79,33 @@ namespace Math_Leet.Tests
         }
 
         [Fact]
+        public void AdvancedSkipIsCountedAndDealsAReachableTarget()
+        {
+            GameLevel level = Start<GameLevel>(550, 280);
+            for (int skip = 1; skip <= 20; skip++)
+            {
+                Tap(level, 77, 63);
+                Tap(level, 295, 245);
+                Assert.Equal(skip, Get<int>(level, "skips"));
+                Assert.NotNull(Pick(level, true));
+            }
+        }
+
+        [Fact]
+        public void AdvancedEndScreenTapsPickNoBalls()
+        {
+            GameLevel level = Start<GameLevel>(550, 280);
+            Ball[] pick = Pick(level, true);
+            RunOutClock(level);
+
+            foreach (Ball ball in pick)
+                Tap(level, ball);
+            Assert.Equal(0, Get<int>(level, "attemps"));
+            Assert.Equal(0, Global.adv_currentScore);
+            Assert.True(Get<bool>(level, "end"));
+        }
+
+        [Fact]
         public void MenuBallPausesThenResumeSkipAndQuitWork()
         {
             GameLevelBasic level = Start<GameLevelBasic>(250, 280);
