@@ -362,7 +362,11 @@ namespace Math_Leet
             }
 
             //TIMER
-            clock.Update(ref deltaTime);
+            // The clock stands still while the pause or quit screen shows (quit keeps pause set).
+            if (!pause)
+            {
+                clock.Update(ref deltaTime);
+            }
 
             // Once the clock finishes, the end screen stays up until replay or return.
             if (clock.isDone())

@@ -323,9 +323,9 @@ namespace Math_Leet
             }
 
 
-            clock.Update(ref deltaTime);
-            // The clock keeps counting while paused, because this update runs whatever overlay is
-            // showing.
+            // The clock stands still while the pause or quit screen shows (quit keeps pause set).
+            if (!pause)
+                clock.Update(ref deltaTime);
             if (clock.isDone())
             {
                 end = true;

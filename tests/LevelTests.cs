@@ -79,7 +79,7 @@ namespace Math_Leet.Tests
         }
 
         [Fact]
-        public void AdvancedSkipIsCountedAndDealsAReachableTarget()
+        public void AdvancedPauseHoldsTheClockAndSkipIsCountedWithAReachableTarget()
         {
             GameLevel level = Start<GameLevel>(550, 280);
             for (int skip = 1; skip <= 20; skip++)
@@ -89,6 +89,13 @@ namespace Math_Leet.Tests
                 Assert.Equal(skip, Get<int>(level, "skips"));
                 Assert.NotNull(Pick(level, true));
             }
+
+            Tap(level, 77, 63);
+            for (int i = 0; i < 80; i++)
+                Frame(level);
+            Assert.False(Get<bool>(level, "end"));
+            Tap(level, 639, 132);
+            RunOutClock(level);
         }
 
         [Fact]
@@ -129,6 +136,9 @@ namespace Math_Leet.Tests
             Tap(level, 77, 63);
             Tap(level, 639, 335);
             Assert.True(Get<bool>(level, "quit"));
+            for (int i = 0; i < 80; i++)
+                Frame(level);
+            Assert.False(Get<bool>(level, "end"));
             Tap(level, 562, 325);
             Assert.False(Get<bool>(level, "quit"));
             Assert.True(Get<bool>(level, "pause"));
