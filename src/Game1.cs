@@ -82,7 +82,7 @@ namespace Math_Leet
 
         internal void UpdateMainMenu()
         {
-            if (GamePad.GetState(PlayerIndex.One).Buttons.Back == ButtonState.Pressed)
+            if (Input.backPressed)
                 Exit();
 
             if (Input.gesture.GestureType != GestureType.Tap)

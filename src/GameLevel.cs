@@ -133,7 +133,7 @@ namespace Math_Leet
             // clock.
             deltaTime = gameTime.ElapsedGameTime.Milliseconds;
 
-            if (Input.gesture.GestureType == GestureType.Tap || GamePad.GetState(PlayerIndex.One).Buttons.Back == ButtonState.Pressed)
+            if (Input.gesture.GestureType == GestureType.Tap || Input.backPressed)
             {
                 if (end)
                 {
@@ -141,7 +141,7 @@ namespace Math_Leet
                     {
                         Reset();
                     }
-                    else if (bs_returntoMain.Intersects(Input.fingerSphere) || GamePad.GetState(PlayerIndex.One).Buttons.Back == ButtonState.Pressed)
+                    else if (bs_returntoMain.Intersects(Input.fingerSphere) || Input.backPressed)
                     {
                         Game1.saveValues();
                         Global.gameState = GameState.MainMenu;
@@ -152,7 +152,7 @@ namespace Math_Leet
                 }
                 else if (quit)
                 {
-                    if (bs_no.Intersects(Input.fingerSphere) || GamePad.GetState(PlayerIndex.One).Buttons.Back == ButtonState.Pressed)
+                    if (bs_no.Intersects(Input.fingerSphere) || Input.backPressed)
                     {
                         // Declining the quit prompt goes back to the pause screen, not straight
                         // into play.
@@ -177,7 +177,7 @@ namespace Math_Leet
                         skips++;
                         pause = false;
                     }
-                    else if (bs_resume.Intersects(Input.fingerSphere) || GamePad.GetState(PlayerIndex.One).Buttons.Back == ButtonState.Pressed)
+                    else if (bs_resume.Intersects(Input.fingerSphere) || Input.backPressed)
                     {
                         pause = false;
                     }
@@ -192,7 +192,7 @@ namespace Math_Leet
                 }
                 else
                 {
-                    if (bs_menu.Intersects(Input.fingerSphere) || GamePad.GetState(PlayerIndex.One).Buttons.Back == ButtonState.Pressed)
+                    if (bs_menu.Intersects(Input.fingerSphere) || Input.backPressed)
                     {
                         pause = true;
                     }

@@ -127,7 +127,7 @@ namespace Math_Leet
             // Whole milliseconds of this frame; it drives both the scroll speed and the clock.
             deltaTime = gameTime.ElapsedGameTime.Milliseconds;
             // -------------------------- Checks --------------------------
-            if ((Input.gesture.GestureType == GestureType.Tap) || GamePad.GetState(PlayerIndex.One).Buttons.Back == Microsoft.Xna.Framework.Input.ButtonState.Pressed)
+            if ((Input.gesture.GestureType == GestureType.Tap) || Input.backPressed)
             {
                 // End
                 if (end)
@@ -140,7 +140,7 @@ namespace Math_Leet
                         // Replay
                         this.Reset();
                     }
-                    else if (bs_returntoMain.Intersects(Input.fingerSphere) || GamePad.GetState(PlayerIndex.One).Buttons.Back == Microsoft.Xna.Framework.Input.ButtonState.Pressed)
+                    else if (bs_returntoMain.Intersects(Input.fingerSphere) || Input.backPressed)
                     {
                         // Return to main menu
                         Game1.saveValues();
@@ -155,7 +155,7 @@ namespace Math_Leet
                 // Quit
                 else if (quit)
                 {
-                    if (bs_no.Intersects(Input.fingerSphere) || GamePad.GetState(PlayerIndex.One).Buttons.Back == Microsoft.Xna.Framework.Input.ButtonState.Pressed)
+                    if (bs_no.Intersects(Input.fingerSphere) || Input.backPressed)
                     {
                         quit = false;
                         pause = true;
@@ -183,7 +183,7 @@ namespace Math_Leet
                         skips++;
                         pause = false;
                     }
-                    else if (bs_resume.Intersects(Input.fingerSphere) || GamePad.GetState(PlayerIndex.One).Buttons.Back == Microsoft.Xna.Framework.Input.ButtonState.Pressed)
+                    else if (bs_resume.Intersects(Input.fingerSphere) || Input.backPressed)
                     {
                         pause = false;
                     }
@@ -200,7 +200,7 @@ namespace Math_Leet
 
                 else
                 {
-                    if (bs_menu.Intersects(Input.fingerSphere) || GamePad.GetState(PlayerIndex.One).Buttons.Back == Microsoft.Xna.Framework.Input.ButtonState.Pressed)
+                    if (bs_menu.Intersects(Input.fingerSphere) || Input.backPressed)
                     {
                         pause = true;
                     }

@@ -8,6 +8,8 @@ namespace Math_Leet
     {
         public static GestureSample gesture;
         public static BoundingSphere fingerSphere;
+        public static bool backPressed;
+        static bool backHeld;
         public static void Init()
         {
             TouchPanel.EnabledGestures = GestureType.Tap | GestureType.DoubleTap | GestureType.FreeDrag;
@@ -32,6 +34,11 @@ namespace Math_Leet
                 fingerSphere.Center.X = gesture.Position.X;
                 fingerSphere.Center.Y = gesture.Position.Y;
             }
+
+            // Back counts only on the frame it goes down, so holding it acts once.
+            bool back = GamePad.GetState(PlayerIndex.One).Buttons.Back == ButtonState.Pressed;
+            backPressed = back && !backHeld;
+            backHeld = back;
         }
 
         /// <summary>
