@@ -38,7 +38,7 @@ namespace Math_Leet
                 // about 75,400 ms, roughly 75 seconds.
                 angle += ((-.001f * deltaTime) / 12);
                 // Done stays set until Reset, so later Update calls do nothing.
-                if (angle < -((6.28318531)))
+                if (angle < -MathHelper.TwoPi)
                 {
                     done = true;
                     // The hand returns to the top once time runs out.
