@@ -608,28 +608,22 @@ namespace Math_Leet
             }
 
             bool found = false;
-            int attemps = 0;
+            int tries = 0;
 
             int i1;
             int i2;
             int i3;
             int i4;
             int i5;
-            double ans;
+            double value;
             
             // Random picks, one per column, are tried until they give a whole, non-negative
             // result, which becomes the target.
             while (!found)
             {
                 //PROTECTION
-                if (attemps > 50)
+                if (tries > 50)
                 {
-                    i1 = 2;
-                    i2 = 2;
-                    i3 = 2;
-                    i4 = 2;
-                    i5 = 2;
-                    attemps = 0;
                     NewBoard();
                     NewCheckMath();
                     return;
@@ -640,14 +634,14 @@ namespace Math_Leet
                 i3 = random.Next(0, 3);
                 i4 = random.Next(0, 3);
                 i5 = random.Next(0, 3);
-                attemps++;
+                tries++;
 
-                ans = EqutionAnswer(a1[i1].value, a2[i2].symbolValue, a3[i3].value, a4[i4].symbolValue, a5[i5].value);
+                value = EqutionAnswer(a1[i1].value, a2[i2].symbolValue, a3[i3].value, a4[i4].symbolValue, a5[i5].value);
                 // Targets such as 7 / 2 = 3.5 or 2 - 8 = -6 are rejected, since the target shows a
                 // whole number of at least zero.
-                if (ans % 1 == 0 && ans >= 0)
+                if (value % 1 == 0 && value >= 0)
                 {
-                    this.ans[0].value = (int)ans;
+                    this.ans[0].value = (int)value;
                     found = true;
                 }
             }
@@ -692,23 +686,22 @@ namespace Math_Leet
         {
             //IF CONTROL EXIT
             bool found = false;
-            int attemps = 0;
+            int tries = 0;
 
             int i1;
             int i2;
             int i3;
             int i4;
             int i5;
-            double ans;
+            double value;
 
             while (!found)
             {
                 //PROTECTION
-                if (attemps > 20)
+                if (tries > 20)
                 {
                     NewBoard();
                     NewCheckMath();
-                    attemps = 0;
                     return;
                 }
 
@@ -718,13 +711,13 @@ namespace Math_Leet
                 i4 = random.Next(0, 3);
                 i5 = random.Next(0, 3);
 
-                ans = EqutionAnswer(a1[i1].value, a2[i2].symbolValue, a3[i3].value, a4[i4].symbolValue, a5[i5].value);
-                if (ans % 1 == 0 && ans >= 0)
+                value = EqutionAnswer(a1[i1].value, a2[i2].symbolValue, a3[i3].value, a4[i4].symbolValue, a5[i5].value);
+                if (value % 1 == 0 && value >= 0)
                 {
-                    this.ans[0].value = (int)ans;
+                    this.ans[0].value = (int)value;
                     found = true;
                 }
-                attemps++;
+                tries++;
             }
         }
         
