@@ -23,13 +23,13 @@ namespace Math_Leet
         // Ball Objects
         private List<Ball> a1, a5;
         private List<NumberBall> a2, a4, ans;
-        private int select_a1;
+        private int select_a2;
         private List<SymbolBall> a3;
         /// <summary>
-        /// Selection indexes into a2, a3 and a4 in turn; -1 means nothing selected. They are
+        /// Selection indexes into a2, a3 and a4, as named; -1 means nothing selected. They are
         /// indexes and not references, so every removal or clear of those lists must reset them.
         /// </summary>
-        private int select_a2, select_a3;
+        private int select_a3, select_a4;
         private Random random;
 
         // Sprites
@@ -86,9 +86,9 @@ namespace Math_Leet
             a4 = new List<NumberBall>();
             a5 = new List<Ball>();
             ans = new List<NumberBall>();
-            select_a1 = -1;
             select_a2 = -1;
             select_a3 = -1;
+            select_a4 = -1;
             selectColour = new Color();
 
 
@@ -277,17 +277,6 @@ namespace Math_Leet
                     {
                         // Tapping the ball that is already selected clears the selection; tapping
                         // another moves it.
-                        if (select_a1 == i)
-                            select_a1 = -1;
-                        else
-                            select_a1 = i;
-                    }
-                }
-
-                for (int i = 0; i < a3.Count; i++)
-                {
-                    if (a3[i].CheckCollision(ref Input.fingerSphere))
-                    {
                         if (select_a2 == i)
                             select_a2 = -1;
                         else
@@ -295,14 +284,25 @@ namespace Math_Leet
                     }
                 }
 
-                for (int i = 0; i < a4.Count; i++)
+                for (int i = 0; i < a3.Count; i++)
                 {
-                    if (a4[i].CheckCollision(ref Input.fingerSphere))
+                    if (a3[i].CheckCollision(ref Input.fingerSphere))
                     {
                         if (select_a3 == i)
                             select_a3 = -1;
                         else
                             select_a3 = i;
+                    }
+                }
+
+                for (int i = 0; i < a4.Count; i++)
+                {
+                    if (a4[i].CheckCollision(ref Input.fingerSphere))
+                    {
+                        if (select_a4 == i)
+                            select_a4 = -1;
+                        else
+                            select_a4 = i;
                     }
                 }
 
@@ -317,7 +317,7 @@ namespace Math_Leet
 
             // An answer is checked only once a ball from each of the three columns is chosen;
             // CheckAnswer always clears all three, right or wrong.
-            if (select_a1 >= 0 && select_a2 >= 0 && select_a3 >= 0)
+            if (select_a2 >= 0 && select_a3 >= 0 && select_a4 >= 0)
             {
                 CheckAnswer();
             }
@@ -346,21 +346,21 @@ namespace Math_Leet
             }
             for (int i = 0; i < a2.Count; i++)
             {
-                if (select_a1 == i)
+                if (select_a2 == i)
                     a2[i].Draw(ref spriteBatch, ref selectColour);
                 else
                     a2[i].Draw(ref spriteBatch, ref plainColour);
             }
             for (int j = 0; j < a3.Count; j++)
             {
-                if (select_a2 == j)
+                if (select_a3 == j)
                     a3[j].Draw(ref spriteBatch, ref selectColour);
                 else
                     a3[j].Draw(ref spriteBatch, ref plainColour);
             }
             for (int k = 0; k < a4.Count; k++)
             {
-                if (select_a3 == k)
+                if (select_a4 == k)
                     a4[k].Draw(ref spriteBatch, ref selectColour);
                 else
                     a4[k].Draw(ref spriteBatch, ref plainColour);
@@ -484,9 +484,9 @@ namespace Math_Leet
 
         public void NewBoard()
         {
-            select_a1 = -1;
             select_a2 = -1;
             select_a3 = -1;
+            select_a4 = -1;
             a2.Clear();
             a3.Clear();
             a4.Clear();
@@ -561,22 +561,22 @@ namespace Math_Leet
         {
             attemps++;
             // Every full selection counts as an attempt, right or wrong.
-            double value = EqutionAnswer(a2[select_a1].value, a3[select_a2].symbolValue, a4[select_a3].value);
+            double value = EqutionAnswer(a2[select_a2].value, a3[select_a3].symbolValue, a4[select_a4].value);
             if (value == ans[0].value)
             {
                 // Each list loses the chosen ball, so the balls below it shift up one index and
                 // scroll into the gap.
-                a2.RemoveAt(select_a1);
-                a3.RemoveAt(select_a2);
-                a4.RemoveAt(select_a3);
+                a2.RemoveAt(select_a2);
+                a3.RemoveAt(select_a3);
+                a4.RemoveAt(select_a4);
                 ans.RemoveAt(0);
                 NextValues();
                 nextColor();
                 Global.addBasicScore(1);
             }
-            select_a1 = -1;
             select_a2 = -1;
             select_a3 = -1;
+            select_a4 = -1;
             return false;
         }
 

@@ -31,7 +31,7 @@ namespace Math_Leet.Tests
                 Tap(level, ball);
             Assert.Equal(1, Get<int>(level, "attemps"));
             Assert.Equal(0, Global.basic_currentScore);
-            Assert.Equal(-1, Get<int>(level, "select_a1"));
+            Assert.Equal(-1, Get<int>(level, "select_a2"));
             Assert.Equal(colour, level.selectColour);
 
             NumberBall target = ans[0];
@@ -121,7 +121,7 @@ namespace Math_Leet.Tests
             Tap(level, 77, 63);
             Assert.True(Get<bool>(level, "pause"));
             Tap(level, 520, 418);
-            Assert.Equal(-1, Get<int>(level, "select_a3"));
+            Assert.Equal(-1, Get<int>(level, "select_a4"));
             Tap(level, 639, 132);
             Assert.False(Get<bool>(level, "pause"));
 
